@@ -1,0 +1,8 @@
+namespace S1HelperX {
+    internal static class Program {
+        [System.STAThread]
+        private static void Main() {
+            System.Windows.Forms.Application.Run(new MainForm());
+        }
+    }
+}
