@@ -8,13 +8,13 @@ public class BaseForm : System.Windows.Forms.Form {
         arguments[0] = this;
         arguments[1] = e;
         // Background painting hands off the form and the paint arguments to the dispatcher.
-        CallDispatcher.ahm().aov(CallDispatcher.ahn(), ";_BXQ.Ollp", arguments);
+        CallDispatcher.GetInstance().Invoke(CallDispatcher.GetAssembly(), ";_BXQ.Ollp", arguments);
     }
     public void HandleKeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e) {
         object[] arguments = new object[3];
         arguments[0] = this;
         arguments[1] = sender;
         arguments[2] = e;
-        CallDispatcher.ahm().aov(CallDispatcher.ahn(), "W\\,kS.Oll.", arguments);
+        CallDispatcher.GetInstance().Invoke(CallDispatcher.GetAssembly(), "W\\,kS.Oll.", arguments);
     }
 }

@@ -13,28 +13,28 @@ public sealed class CallDispatcher {
     /// <summary>
     /// The one dispatcher.
     /// </summary>
-    public static CallDispatcher ahm() {
+    public static CallDispatcher GetInstance() {
         return CallDispatcher.instance;
     }
 
     /// <summary>
     /// The assembly whose bodies a call runs; every call passes it first.
     /// </summary>
-    public static System.Reflection.Assembly ahn() {
+    public static System.Reflection.Assembly GetAssembly() {
         return typeof(CallDispatcher).Assembly;
     }
 
     /// <summary>
     /// Runs a body that returns nothing.
     /// </summary>
-    public void aov(System.Reflection.Assembly assembly, string token, object[] arguments) {
+    public void Invoke(System.Reflection.Assembly assembly, string token, object[] arguments) {
         this.Run(token, arguments, ((System.Type[])(null)));
     }
 
     /// <summary>
     /// Runs a body and returns its result. Every caller passes null for the last two values.
     /// </summary>
-    public object nt(System.Reflection.Assembly assembly, string token, object[] arguments, System.Type[] typeArguments, System.Type[] parameterTypes, object[] values) {
+    public object Invoke(System.Reflection.Assembly assembly, string token, object[] arguments, System.Type[] typeArguments, System.Type[] parameterTypes, object[] values) {
         return this.Run(token, arguments, typeArguments);
     }
 

@@ -25,19 +25,19 @@ public sealed class MainForm : BaseForm {
         arguments[0] = this;
         arguments[1] = sender;
         arguments[2] = e;
-        CallDispatcher.ahm().aov(CallDispatcher.ahn(), "HS-m$.Olkr", arguments);
+        CallDispatcher.GetInstance().Invoke(CallDispatcher.GetAssembly(), "HS-m$.Olkr", arguments);
     }
     protected override void Dispose(bool disposing) {
         object[] arguments = new object[2];
         arguments[0] = this;
         // The flag is boxed into the argument array for the dispatcher.
         arguments[1] = ((bool)(disposing));
-        CallDispatcher.ahm().aov(CallDispatcher.ahn(), "GV1R!.Olmg", arguments);
+        CallDispatcher.GetInstance().Invoke(CallDispatcher.GetAssembly(), "GV1R!.Olmg", arguments);
     }
 
     private void InitializeComponent() {
         object[] arguments = new object[1];
         arguments[0] = this;
-        CallDispatcher.ahm().aov(CallDispatcher.ahn(), "&hYae.OlmM", arguments);
+        CallDispatcher.GetInstance().Invoke(CallDispatcher.GetAssembly(), "&hYae.OlmM", arguments);
     }
 }

@@ -36,6 +36,6 @@ public class DataExtensionsTests {
 
     [Xunit.Fact]
     public void ATokenWithNoBodyThrows() {
-        Xunit.Assert.Throws<System.ArgumentException>(() => CallDispatcher.ahm().aov(CallDispatcher.ahn(), "none", new object[0]));
+        Xunit.Assert.Throws<System.ArgumentException>(() => CallDispatcher.GetInstance().Invoke(CallDispatcher.GetAssembly(), "none", new object[0]));
     }
 }
