@@ -28,7 +28,7 @@ public sealed class CallDispatcher {
     /// Runs a body that returns nothing.
     /// </summary>
     public void Invoke(System.Reflection.Assembly assembly, string token, object[] arguments) {
-        this.Run(token, arguments, ((System.Type[])(null)));
+        this.Run(token, arguments, null);
     }
 
     /// <summary>

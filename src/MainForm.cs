@@ -31,7 +31,7 @@ public sealed class MainForm : BaseForm {
         object[] arguments = new object[2];
         arguments[0] = this;
         // The flag is boxed into the argument array for the dispatcher.
-        arguments[1] = ((bool)(disposing));
+        arguments[1] = disposing;
         CallDispatcher.GetInstance().Invoke(CallDispatcher.GetAssembly(), "GV1R!.Olmg", arguments);
     }
 

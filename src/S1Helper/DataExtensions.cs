@@ -21,7 +21,7 @@ namespace S1Helper {
             arguments[0] = data;
             System.Type[] typeArguments = new System.Type[1];
             typeArguments[0] = typeof(T);
-            return ((System.Data.DataTable)(CallDispatcher.GetInstance().Invoke(CallDispatcher.GetAssembly(), "8hM\\H.OllW", arguments, typeArguments, ((System.Type[])(null)), ((object[])(null)))));
+            return ((System.Data.DataTable)(CallDispatcher.GetInstance().Invoke(CallDispatcher.GetAssembly(), "8hM\\H.OllW", arguments, typeArguments, null, null)));
         }
         /// <summary>
         /// Gives a single value the shape of a sequence, for calls that accept only
@@ -32,7 +32,7 @@ namespace S1Helper {
             arguments[0] = input;
             System.Type[] typeArguments = new System.Type[1];
             typeArguments[0] = typeof(T);
-            return ((System.Collections.Generic.IEnumerable<T>)(CallDispatcher.GetInstance().Invoke(CallDispatcher.GetAssembly(), "?S3o].Olk`", arguments, typeArguments, ((System.Type[])(null)), ((object[])(null)))));
+            return ((System.Collections.Generic.IEnumerable<T>)(CallDispatcher.GetInstance().Invoke(CallDispatcher.GetAssembly(), "?S3o].Olk`", arguments, typeArguments, null, null)));
         }
     }
     /// <summary>
